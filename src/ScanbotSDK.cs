@@ -217,7 +217,7 @@ namespace DocumentSDK.MAUI.Native.Droid
           */
         public static Bitmap ApplyImageFilter(Uri imageUri, ImageFilter filter)
         {
-            return null;
+            return ApplyImageFilter(ImageUtils.Load(InternalSDK, imageUri), filter);
         }
 
         /**

@@ -6,6 +6,8 @@ using Uri = Android.Net.Uri;
 
 namespace DocumentSDK.MAUI.Native.Droid.Utils
 {
+	using ScanbotSDK = IO.Scanbot.Sdk.ScanbotSDK;
+
 	public static class ImageUtils
 	{
 		/// <summary>

@@ -1,0 +1,8 @@
+namespace DocumentSDK.MAUI.Constants
+{
+	public enum EncryptionMode
+	{
+		AES128,
+		AES256
+	}
+}

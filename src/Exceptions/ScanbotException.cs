@@ -1,0 +1,11 @@
+using System;
+
+namespace BarcodeSDK.MAUI.Exceptions
+{
+	public class ScanbotException : Exception
+	{
+		public ScanbotException(string message) : base(message)
+		{
+		}
+	}
+}
