@@ -1,4 +1,4 @@
-// Stand-in for the native scanner SDK.
+// Stand-in for the native scanner SDK: scales so that the longer side is the given size.
 using System;
 using Android.Graphics;
 
@@ -15,7 +15,8 @@ namespace IO.Scanbot.Sdk.Process
 
 		internal override Bitmap Apply(Bitmap bitmap)
 		{
-			throw new NotSupportedException();
+			double scale = (double)size / Math.Max(bitmap.Width, bitmap.Height);
+			return Bitmap.CreateScaledBitmap(bitmap, (int)Math.Round(bitmap.Width * scale), (int)Math.Round(bitmap.Height * scale), true);
 		}
 	}
 }
