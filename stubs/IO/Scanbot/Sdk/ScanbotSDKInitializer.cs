@@ -1,6 +1,6 @@
 // Stand-in for the native scanner SDK: the initializer. It keeps the settings that the SDK instance
-// reads; logging, acceleration, the camera UI and the detector type belong to the native engine and
-// are taken and ignored here.
+// reads; logging, page storage, acceleration, the camera UI and the detector type belong to the
+// native engine and are taken and ignored here.
 using System.IO;
 using Android.Content;
 using IO.Scanbot.Sdk.Core.Contourdetector;
@@ -22,7 +22,6 @@ namespace IO.Scanbot.Sdk
 		internal string FilesDir;
 		internal string OcrBlobsDir;
 		internal FileIOProcessor FileProcessor = new FileIOProcessor();
-		internal PageStorageSettings PageStorageSettings;
 
 		public void SdkFilesDirectory(Context context, Java.IO.File directory) => filesDirectory = directory;
 
@@ -30,7 +29,9 @@ namespace IO.Scanbot.Sdk
 		{
 		}
 
-		public void UsePageStorageSettings(PageStorageSettings settings) => PageStorageSettings = settings;
+		public void UsePageStorageSettings(PageStorageSettings settings)
+		{
+		}
 
 		/// <summary>
 		/// No key is checked here: SdkLicenseInfo is never valid.
