@@ -152,31 +152,30 @@ namespace DocumentSDK.MAUI.Native.Droid.Utils
 		/// </summary>
 		public static DocumentDetectionResultCommon ToForms(IO.Scanbot.Sdk.ScanbotSDK scanbotSDK, DetectionResult nativeResult, Bitmap? image = null)
 		{
-			var e = new DocumentDetectionResultCommon();
+			var result = new DocumentDetectionResultCommon();
 
-			e.Status = ToForms(nativeResult.Status);
+			result.Status = ToForms(nativeResult.Status);
 
 			IList<Android.Graphics.PointF> polygon = nativeResult.PolygonF;
 
-			if (polygon != null && polygon.Count > 0 && e.Status.IsOk())
+			if (polygon != null && polygon.Count > 0 && result.Status.IsOk())
 			{
 
 				// Cropping happens only when a source bitmap is passed. Without one, the result
 				// holds the polygon but no image.
 				if (image != null) {
-					var images = scanbotSDK.ImageProcessor().ProcessBitmap(image!, new CropOperation(polygon), false);
-					e.Image = images!;
+					result.Image = scanbotSDK.ImageProcessor().ProcessBitmap(image, new CropOperation(polygon), false);
 				}
 
 				// Points are copied as the native detector gives them, with no scaling or
 				// reordering.
 				foreach (Android.Graphics.PointF p in polygon)
 				{
-					e.Polygon.Add(new DocumentSDK.MAUI.Models.PointF(p.X, p.Y));
+					result.Polygon.Add(new DocumentSDK.MAUI.Models.PointF(p.X, p.Y));
 				}
 			}
 
-			return e;
+			return result;
 		}
 
 		/// <summary>
