@@ -290,8 +290,7 @@ namespace DocumentSDK.MAUI.Native.Droid
 
             var targetFile = new Java.IO.File(tiffOutputUri.Path);
 
-            bool success = InternalSDK.CreateTiffWriter().WriteTIFFFromFiles(files, Encrypt, targetFile, ToNativeOptions(options));
-            return success;
+            return InternalSDK.CreateTiffWriter().WriteTIFFFromFiles(files, Encrypt, targetFile, ToNativeOptions(options));
         }
 
         /// <summary>

@@ -92,11 +92,11 @@ namespace DocumentSDK.MAUI.Native.Droid.Utils
 			var originalWidth = isPortrait ? originalImage.Width : originalImage.Height;
 			var originalHeight = isPortrait ? originalImage.Height : originalImage.Width;
 
-			var ratio = ((float)maxSize) * originalWidth / originalHeight;
+			var ratio = maxSize * originalWidth / originalHeight;
 			var height = isPortrait ? maxSize : ratio;
 			var width = isPortrait ? ratio : maxSize;
 
-			var dataArray = ResizeImage(originalImage, (float)width, (float)height, quality);
+			var dataArray = ResizeImage(originalImage, width, height, quality);
 			return BitmapFactory.DecodeByteArray(dataArray, 0, dataArray.Length);
 		}
 
@@ -122,11 +122,11 @@ namespace DocumentSDK.MAUI.Native.Droid.Utils
 
 			if (imageWidth > imageHeight)
 			{
-				scaleFactor = (float)width / imageWidth;
+				scaleFactor = width / imageWidth;
 			}
 			else
 			{
-				scaleFactor = (float)height / imageHeight;
+				scaleFactor = height / imageHeight;
 			}
 
 			float scaleHeight = imageHeight * scaleFactor;

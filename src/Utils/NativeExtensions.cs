@@ -12,7 +12,7 @@ namespace DocumentSDK.MAUI.Native.Droid.Utils
 	{
 		public static DocumentSDK.MAUI.Models.RectF ToCommon(this Android.Graphics.RectF rect)
 		{
-			return new DocumentSDK.MAUI.Models.RectF((float)rect.Left, (float)rect.Top, (float)rect.Width(), (float)rect.Height());
+			return new DocumentSDK.MAUI.Models.RectF(rect.Left, rect.Top, rect.Width(), rect.Height());
 		}
 
 		/// <summary>
