@@ -69,20 +69,20 @@ namespace DocumentSDK.MAUI.Native.Droid.Utils
 
 		public Uri AddImage(Bitmap image, ResultOptions resultOptions)
 		{
-			// The name reads the other way round: when the FULL_IMAGE flag is clear, the image is
-			// saved as JPEG, and when it is set, as PNG, where the quality value has no effect.
-			var fullImage = (resultOptions.Storage & ResultStorage.FULL_IMAGE) == 0;
+			// When the FULL_IMAGE flag is clear, the image is saved as JPEG, and when it is set, as
+			// PNG, where the quality value has no effect.
+			var saveAsJpeg = (resultOptions.Storage & ResultStorage.FULL_IMAGE) == 0;
 
 			byte[] data;
 			using (var ms = new MemoryStream())
 			{
 				image.Compress(
-					fullImage ? Bitmap.CompressFormat.Jpeg : Bitmap.CompressFormat.Png,
+					saveAsJpeg ? Bitmap.CompressFormat.Jpeg : Bitmap.CompressFormat.Png,
 					resultOptions.CompressionQuality, ms);
 				data = ms.ToArray();
 			}
 
-			var javaFile = new Java.IO.File(GetNewFileUri(fullImage ? ".jpg" : ".png").Path);
+			var javaFile = new Java.IO.File(GetNewFileUri(saveAsJpeg ? ".jpg" : ".png").Path);
 			var uri = Uri.FromFile(javaFile);
 			// The URI is recorded before the write. If the write throws, the list still holds a
 			// URI with no file behind it.
