@@ -69,12 +69,12 @@ namespace DocumentSDK.MAUI.Native.Droid.Utils
 			var bgrIndex = -1;
 			for (int colorIndex = 0; colorIndex < width * height; colorIndex++)
 			{
-				int r1 = (argb[colorIndex] & 0xff0000) >> 16;
-				int g1 = (argb[colorIndex] & 0xff00) >> 8;
-				int b1 = (argb[colorIndex] & 0xff);
-				bgr[++bgrIndex] = (byte)(b1);
-				bgr[++bgrIndex] = (byte)(g1);
-				bgr[++bgrIndex] = (byte)(r1);
+				int red = (argb[colorIndex] & 0xff0000) >> 16;
+				int green = (argb[colorIndex] & 0xff00) >> 8;
+				int blue = (argb[colorIndex] & 0xff);
+				bgr[++bgrIndex] = (byte)(blue);
+				bgr[++bgrIndex] = (byte)(green);
+				bgr[++bgrIndex] = (byte)(red);
 			}
 			return bgr;
 		}
