@@ -46,7 +46,7 @@ namespace DocumentSDK.MAUI.Native.Droid
             // On API level 18 or lower the shared C++ runtime is loaded here, before any native
             // SDK code runs, because the static constructor runs before the first member of this
             // class is used.
-            if ((int)Build.VERSION.SdkInt <= 18) Java.Lang.JavaSystem.LoadLibrary("c++_shared");
+            if (Build.VERSION.SdkInt <= BuildVersionCodes.JellyBeanMr2) Java.Lang.JavaSystem.LoadLibrary("c++_shared");
         }
 
         public static Android.Content.Context ApplicationContext { get; private set; }

@@ -5,7 +5,7 @@ namespace Android.OS
 	{
 		public static class VERSION
 		{
-			public static int SdkInt { get; } = 34;
+			public static BuildVersionCodes SdkInt { get; } = BuildVersionCodes.UpsideDownCake;
 		}
 	}
 }
